@@ -1,0 +1,18 @@
+using UnityEngine;
+
+namespace TalraRex
+{	
+	public class ConsoleProRemoteServer : MonoBehaviour
+	{
+		public bool	useNATPunch = false;
+		public int	port = 51000;
+		
+		/// <summary>
+		/// Only logs that it is disabled; port and useNATPunch are never read here.
+		/// </summary>
+		public void Awake()
+		{
+			Debug.Log( "Console Pro Remote Server is disabled in release mode, please use a Development build or define DEBUG to use it" );	
+		}
+	}
+}
