@@ -1,0 +1,59 @@
+// The start's scenes: what Unity's scene files would hold, built from the game's classes.
+using UnityEngine;
+
+public static class Scenes
+{
+    public static GameObject Player;
+
+    public static void Register()
+    {
+        Host.RegisterScene("Stage", BuildStage);
+    }
+
+    // The walk goes north to the wall, turns right (east) before left, and ends where the floor stops.
+    private static void BuildStage()
+    {
+        var controller = Make("GameController", Vector3.zero, "GameController");
+        controller.AddComponent<StageManager>();
+        controller.AddComponent<StageMission>();
+        Host.Set(controller.AddComponent<SoundManager>(), "_audioSource", controller.AddComponent<AudioSource>());
+
+        var camera = Make("Main Camera", new Vector3(0, 8, -6), "MainCamera");
+        camera.transform.rotation = Quaternion.Euler(50, 0, 0);
+        camera.AddComponent<Camera>();
+
+        foreach (var (x, z) in new[] { (0, 0), (0, 1), (0, 2), (0, 3), (-1, 3), (1, 3), (2, 3) })
+        {
+            var floor = Make("Floor", new Vector3(x, 0, z));
+            floor.layer = LayerMask.NameToLayer("Gimmic");
+            Box(floor, new Vector3(0, -0.5f, 0), new Vector3(1, 1, 1), false);
+            floor.AddComponent<StageGimmic>();
+        }
+        var wall = Make("Wall", new Vector3(0, 0, 4));
+        wall.layer = LayerMask.NameToLayer("Obstacle");
+        wall.AddComponent<BoxCollider>();
+
+        Player = Make("Player", Vector3.zero, "Player");
+        Player.AddComponent<PlayerState>();
+        Player.AddComponent<PlayerMover>();
+        Player.AddComponent<Animator>();
+        Player.AddComponent<PlayerAnimation>();
+        Player.AddComponent<PlayerItemGetter>();
+        Box(Player, new Vector3(0, 0.5f, 0), new Vector3(0.5f, 1, 0.5f), false);
+    }
+
+    private static GameObject Make(string name, Vector3 position, string tag = "Untagged")
+    {
+        var gameObject = new GameObject(name) { tag = tag };
+        gameObject.transform.position = position;
+        return gameObject;
+    }
+
+    private static void Box(GameObject gameObject, Vector3 center, Vector3 size, bool isTrigger)
+    {
+        var box = gameObject.AddComponent<BoxCollider>();
+        box.center = center;
+        box.size = size;
+        box.isTrigger = isTrigger;
+    }
+}
