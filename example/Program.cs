@@ -10,5 +10,7 @@ if (scene == "Stage")
 {
     Host.Run(8);
     var player = Scenes.Player;
-    Console.WriteLine($"Screen: the player stands at {player.transform.position} facing {player.GetComponent<PlayerState>().Forward}");
+    var camera = Camera.main.transform;
+    Console.WriteLine($"Screen: the player stands at {player.transform.position} facing {player.GetComponent<PlayerState>().Forward}; "
+        + $"stage clear {(Scenes.StageClear.activeSelf ? "shows" : "hidden")}; camera at {camera.position} turned {camera.rotation.eulerAngles}");
 }

@@ -1,9 +1,12 @@
 // The start's scenes: what Unity's scene files would hold, built from the game's classes.
+using System.Collections.Generic;
 using UnityEngine;
 
 public static class Scenes
 {
     public static GameObject Player;
+    public static GameObject StageClear;
+    public static List<GameObject> Coins = new List<GameObject>();
 
     public static void Register()
     {
@@ -11,11 +14,16 @@ public static class Scenes
     }
 
     // The walk goes north to the wall, turns right (east) before left, and ends where the floor stops.
+    // It crosses the camera trigger on its first step and takes a coin on the third, fifth and last.
     private static void BuildStage()
     {
         var controller = Make("GameController", Vector3.zero, "GameController");
         controller.AddComponent<StageManager>();
-        controller.AddComponent<StageMission>();
+        StageClear = Make("StageClear", Vector3.zero);
+        StageClear.SetActive(false);
+        var mission = controller.AddComponent<StageMission>();
+        Host.Set(mission, "_stageClear", StageClear);
+        Host.Set(mission, "_remainCoin", 3);
         Host.Set(controller.AddComponent<SoundManager>(), "_audioSource", controller.AddComponent<AudioSource>());
 
         var camera = Make("Main Camera", new Vector3(0, 8, -6), "MainCamera");
@@ -32,6 +40,21 @@ public static class Scenes
         var wall = Make("Wall", new Vector3(0, 0, 4));
         wall.layer = LayerMask.NameToLayer("Obstacle");
         wall.AddComponent<BoxCollider>();
+
+        Coins.Clear();
+        foreach (var (x, z) in new[] { (0, 2), (1, 3), (2, 3) })
+        {
+            var coin = Make("Coin", new Vector3(x, 0, z));
+            coin.AddComponent<ItemObject>();
+            Box(coin, new Vector3(0, 0.5f, 0), new Vector3(0.5f, 0.5f, 0.5f), true);
+            Coins.Add(coin);
+        }
+
+        var view = Make("Camera View", new Vector3(4, 6, -1));
+        view.transform.rotation = Quaternion.Euler(45, 330, 0);
+        var trigger = Make("Camera Trigger", new Vector3(0, 0, 1));
+        Box(trigger, new Vector3(0, 0.5f, 0), new Vector3(0.5f, 1, 0.5f), true);
+        Host.Set(trigger.AddComponent<ChangeCamera>(), "_destination", view.transform);
 
         Player = Make("Player", Vector3.zero, "Player");
         Player.AddComponent<PlayerState>();

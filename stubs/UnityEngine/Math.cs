@@ -98,7 +98,7 @@ namespace UnityEngine
         private static float Degrees(double radians)
         {
             float degrees = (float)(radians * 180 / Math.PI) % 360;
-            return degrees < 0 ? degrees + 360 : degrees;
+            return degrees < 0 ? (degrees + 360) % 360 : degrees;
         }
     }
 

@@ -90,7 +90,14 @@ namespace UnityEngine
             Host.Objects.Add(this);
         }
 
-        public void SetActive(bool value) => _active = value;
+        public void SetActive(bool value)
+        {
+            if (value != _active && Host.Objects.Contains(this))
+            {
+                Debug.Log($"{(value ? "Show" : "Hide")} {name}");
+            }
+            _active = value;
+        }
 
         public T AddComponent<T>() where T : Component => (T)Add(typeof(T));
 
