@@ -6,6 +6,14 @@ using UnityEngine.SceneManagement;
 Scenes.Register();
 var scene = args.Length > 0 ? args[0] : "Title";
 SceneManager.LoadScene(scene);
+if (scene == "Title")
+{
+    Input.Press(KeyCode.Space);
+    Host.Run(2.5f);
+    Console.WriteLine($"Screen: \"press Space\" at alpha {Scenes.PressSpace.color.a:F2}, the logo turned {Scenes.Logo.transform.rotation.eulerAngles}; the start button is clicked");
+    Scenes.StartButton.onClick.Invoke();
+    scene = "Stage";
+}
 if (scene == "Stage")
 {
     Host.Run(8);

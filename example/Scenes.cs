@@ -1,16 +1,44 @@
 // The start's scenes: what Unity's scene files would hold, built from the game's classes.
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class Scenes
 {
     public static GameObject Player;
     public static GameObject StageClear;
     public static List<GameObject> Coins = new List<GameObject>();
+    public static Text PressSpace;
+    public static GameObject Logo;
+    public static Button StartButton;
 
     public static void Register()
     {
+        Host.RegisterScene("Title", BuildTitle);
         Host.RegisterScene("Stage", BuildStage);
+    }
+
+    private static void BuildTitle()
+    {
+        var controller = Make("GameController", Vector3.zero, "GameController");
+        Host.Set(controller.AddComponent<SoundManager>(), "_audioSource", controller.AddComponent<AudioSource>());
+        controller.AddComponent<TalraRex.ConsoleProRemoteServer>();
+        Host.Set(Make("Title", Vector3.zero).AddComponent<Title>(), "_decideSound", new AudioClip { name = "decide" });
+
+        var text = Make("Press Space", Vector3.zero);
+        PressSpace = text.AddComponent<Text>();
+        var blinker = text.AddComponent<TextBlinker>();
+        Host.Set(blinker, "_text", PressSpace);
+        Host.Set(blinker, "_animationCurve", new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1)));
+
+        Logo = Make("Logo", Vector3.zero);
+        Host.Set(Logo.AddComponent<ObjectRotator>(), "_rotateSpeed", new Vector3(0, 90, 0));
+
+        var button = Make("Start Button", Vector3.zero);
+        StartButton = button.AddComponent<Button>();
+        var sceneChange = button.AddComponent<SceneChangeButton>();
+        Host.Set(sceneChange, "_button", StartButton);
+        Host.Set(sceneChange, "_sceneName", "Stage");
     }
 
     // The walk goes north to the wall, turns right (east) before left, and ends where the floor stops.

@@ -97,8 +97,8 @@ namespace UnityEngine
 
         private static float Degrees(double radians)
         {
-            float degrees = (float)(radians * 180 / Math.PI) % 360;
-            return degrees < 0 ? (degrees + 360) % 360 : degrees;
+            float degrees = (float)(radians * 180 / Math.PI);
+            return (degrees % 360 + 360) % 360;
         }
     }
 
