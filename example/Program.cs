@@ -1,5 +1,6 @@
 // The start: plays Unity's part. It loads a scene, steps frames, gives the input and says what the screen would show.
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -21,4 +22,22 @@ if (scene == "Stage")
     var camera = Camera.main.transform;
     Console.WriteLine($"Screen: the player stands at {player.transform.position} facing {player.GetComponent<PlayerState>().Forward}; "
         + $"stage clear {(Scenes.StageClear.activeSelf ? "shows" : "hidden")}; camera at {camera.position} turned {camera.rotation.eulerAngles}");
+}
+else if (scene == "CoinDemo")
+{
+    Input.Hold("d");
+    Host.Run(1);
+    Input.Release("d");
+    Input.SetAxis("Mouse X", 45);
+    Input.SetAxis("Mouse Y", -10);
+    Host.Step();
+    Input.SetAxis("Mouse X", -45);
+    Input.SetAxis("Mouse Y", 10);
+    Host.Step();
+    Input.Click();
+    Host.Run(6);
+    var camera = Camera.main.transform;
+    var coins = Scenes.Coins.Where(coin => coin != null)
+        .Select(coin => $"{coin.name} shows {coin.transform.Cast<Transform>().FirstOrDefault(child => child.gameObject.activeSelf)?.gameObject.name ?? "nothing"}");
+    Console.WriteLine($"Screen: camera at {camera.position} turned {camera.rotation.eulerAngles}; {string.Join(", ", coins)}");
 }

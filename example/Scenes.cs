@@ -1,5 +1,6 @@
 // The start's scenes: what Unity's scene files would hold, built from the game's classes.
 using System.Collections.Generic;
+using CoinPack1;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -16,6 +17,7 @@ public static class Scenes
     {
         Host.RegisterScene("Title", BuildTitle);
         Host.RegisterScene("Stage", BuildStage);
+        Host.RegisterScene("CoinDemo", BuildCoinDemo);
     }
 
     private static void BuildTitle()
@@ -91,6 +93,43 @@ public static class Scenes
         Player.AddComponent<PlayerAnimation>();
         Player.AddComponent<PlayerItemGetter>();
         Box(Player, new Vector3(0, 0.5f, 0), new Vector3(0.5f, 1, 0.5f), false);
+    }
+
+    // The camera starts to the left of the first coin; the models of each level of detail are blank placeholders.
+    private static void BuildCoinDemo()
+    {
+        var ball = Host.Prefab(Make("Ball", Vector3.zero));
+        ball.AddComponent<Rigidbody>();
+        Box(ball, Vector3.zero, new Vector3(0.3f, 0.3f, 0.3f), false);
+        ball.AddComponent<SelfDestruct>();
+
+        var effect = Host.Prefab(Make("Coin Effect", Vector3.zero));
+        var lifeChecker = effect.AddComponent<ParticleLifeChecker>();
+        Host.Set(lifeChecker, "_target", effect.AddComponent<ParticleSystem>());
+        Host.Set(lifeChecker, "_forceDestroyTime", 3f);
+
+        var camera = Make("Main Camera", new Vector3(-2, 1, -6), "MainCamera");
+        camera.AddComponent<Camera>();
+        camera.AddComponent<FloatingCam>().bullet = ball;
+
+        Coins.Clear();
+        var offsets = new[] { CoinSpinOffsetType.No_Offset, CoinSpinOffsetType.Random_Offset, CoinSpinOffsetType.By_Position };
+        var positions = new[] { new Vector3(0, 1, 0), new Vector3(3, 1, 0), new Vector3(0, 1, 30) };
+        for (int i = 0; i < offsets.Length; i++)
+        {
+            var coin = Make($"Coin {i}", positions[i]);
+            coin.AddComponent<CoinSpin>().offset = offsets[i];
+            coin.AddComponent<CoinLOD>();
+            var collectCoin = coin.AddComponent<CollectCoin>();
+            collectCoin.collectionEffect = effect;
+            collectCoin.collectors = 1 << ball.layer;
+            Box(coin, Vector3.zero, new Vector3(1, 1, 1), true);
+            for (int level = 0; level < 4; level++)
+            {
+                Make($"LOD{level}", positions[i]).transform.SetParent(coin.transform);
+            }
+            Coins.Add(coin);
+        }
     }
 
     private static GameObject Make(string name, Vector3 position, string tag = "Untagged")
