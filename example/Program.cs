@@ -25,18 +25,20 @@ if (scene == "Stage")
 }
 else if (scene == "CoinDemo")
 {
+    var camera = Camera.main.transform;
+    Console.WriteLine($"Screen: camera at {camera.position}");
     Input.Hold("d");
     Host.Run(1);
     Input.Release("d");
     Input.SetAxis("Mouse X", 45);
     Input.SetAxis("Mouse Y", -10);
     Host.Step();
+    Console.WriteLine($"Screen: camera at {camera.position} turned {camera.rotation.eulerAngles}");
     Input.SetAxis("Mouse X", -45);
     Input.SetAxis("Mouse Y", 10);
     Host.Step();
     Input.Click();
     Host.Run(6);
-    var camera = Camera.main.transform;
     var coins = Scenes.Coins.Where(coin => coin != null)
         .Select(coin => $"{coin.name} shows {coin.transform.Cast<Transform>().FirstOrDefault(child => child.gameObject.activeSelf)?.gameObject.name ?? "nothing"}");
     Console.WriteLine($"Screen: camera at {camera.position} turned {camera.rotation.eulerAngles}; {string.Join(", ", coins)}");
