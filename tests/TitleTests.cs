@@ -78,6 +78,11 @@ public class TitleTests
         Host.Set(rotator, "_rotateSpeed", new Vector3(10, 90, 0));
         Host.Run(0.5f);
         Assert.Equal("(5.00, 45.00, 0.00)", rotator.transform.rotation.eulerAngles.ToString());
+
+        var pitcher = new GameObject("Pitcher").AddComponent<ObjectRotator>();
+        Host.Set(pitcher, "_rotateSpeed", new Vector3(90, 0, 0));
+        Host.Run(1.5f);
+        Assert.Equal("(45.00, 180.00, 180.00)", pitcher.transform.rotation.eulerAngles.ToString());
     }
 
     [Fact]
