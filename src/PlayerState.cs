@@ -127,10 +127,10 @@ public class PlayerState : MonoBehaviour
         Forward = dir;
     }
 
-    public bool IsMovable(Direction near)
+    public bool IsMovable(Direction dir)
     {
         // Casts one unit from the position plus offset against the Obstacle layer only, and any
         // hit blocks that direction.
-        return Physics.Raycast(transform.localPosition + _collisionOffset, DirectionToVector(near), 1.0f, 1 << LayerMask.NameToLayer("Obstacle")) == false;
+        return Physics.Raycast(transform.localPosition + _collisionOffset, DirectionToVector(dir), 1.0f, 1 << LayerMask.NameToLayer("Obstacle")) == false;
     }
 }

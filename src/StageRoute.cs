@@ -13,7 +13,7 @@ public abstract class StageRoute
     /// The argument is seconds elapsed on this segment, from 0 to Duration, as LinerRoute and
     /// PlayerMover use it.
     /// </summary>
-    public abstract Vector3 GetCurrentPosition(float progress);
+    public abstract Vector3 GetCurrentPosition(float time);
 
     public StageRoute(Vector3 from, Vector3 to, float duration)
     {
