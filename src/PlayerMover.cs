@@ -81,7 +81,7 @@ public class PlayerMover : MonoBehaviour
                 nextDir = dir;
                 nextVector = _playerState.DirectionToVector(dir);
                 nextRotate = _playerState.DirectionToRotation(dir);
-                break;;
+                break;
             }
         }
 
